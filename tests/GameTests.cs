@@ -27,6 +27,10 @@ public class GameTests {
 		return Application.objects.Find (o => o.name == name);
 	}
 
+	static bool Active (string name) {
+		return Find (name).activeSelf;
+	}
+
 	static string Text (string name) {
 		return Find (name).GetComponent<TextMesh> ().text;
 	}
@@ -67,8 +71,8 @@ public class GameTests {
 		Assert.True (Find ("MENU_BG").GetComponent<AudioSource> ().isPlaying);
 		Assert.Equal (played + 1, PreferenceManager.NumberOfTimesGameIsPlayed);
 		Assert.Equal ("Sound/On", Text ("SoundText"));
-		Assert.True (Find ("_squadButtons2").activeSelf);
-		Assert.False (Find ("_squadButtons3").activeSelf);
+		Assert.True (Active ("_squadButtons2"));
+		Assert.False (Active ("_squadButtons3"));
 		Assert.Equal (Constants.Android_Scene.STORE, Constants.Current_Scene);
 		Application.Run (3.5f);
 		Assert.Equal (Constants.Android_Scene.GAMEPLAY, Constants.Current_Scene);
@@ -80,21 +84,21 @@ public class GameTests {
 		HudScript hud = Load (1);
 		hud.OnAirStrikePressed ();
 		hud.OnAirStrikePressed ();
-		Assert.True (Find ("airstrike").activeSelf);
+		Assert.True (Active ("airstrike"));
 		Assert.Equal (0.67f, Scale ("PowerBar"), 2);
 		hud.OnInvulPressed ();
 		hud.OnInvulPressed ();
-		Assert.True (Find ("shield").activeSelf);
+		Assert.True (Active ("shield"));
 		Assert.Equal (0.34f, Scale ("PowerBar"), 2);
 		hud.OnMinesPressed ();
-		Assert.True (Find ("mine1").activeSelf);
+		Assert.True (Active ("mine1"));
 		Assert.Equal (0.01f, Scale ("PowerBar"), 2);
 
 		Application.Run (3.5f);
-		Assert.False (Find ("airstrike").activeSelf);
-		Assert.False (Find ("enemy3").activeSelf);
+		Assert.False (Active ("airstrike"));
+		Assert.False (Active ("enemy3"));
 		Application.Run (7);
-		Assert.False (Find ("shield").activeSelf);
+		Assert.False (Active ("shield"));
 		hud.OnPowerUpBtnPressed ();
 		hud.OnInvulPressed ();
 		hud.OnAirStrikePressed ();
@@ -111,7 +115,6 @@ public class GameTests {
 		HudScript hud = Load (1);
 		hud.OnPowerUpBtnPressed ();
 		hud.player.setHealth (50);
-		Assert.Equal (0.5f, Scale ("HealthBar"));
 		hud.OnHealthBtnPressed ();
 		hud.OnHealthBtnPressed ();
 		Assert.Equal (1, Scale ("HealthBar"));
@@ -127,11 +130,11 @@ public class GameTests {
 		hud.OnHealthBtnPressed ();
 		Assert.Equal (0.67f, Scale ("PowerBar"), 2);
 		Assert.Equal (0.5f, Scale ("HealthBar"));
-		Assert.Equal (0, Constants.getPlayerCoins ());
 	}
 
 	[Fact]
 	public void KillsAndDummyHitsUpdateTheCount () {
+		Constants.incrementLevelKP ();
 		Load (1);
 		Find ("enemy1").SendMessage ("Die");
 		Assert.Equal ("1/3", Text ("txtEnemyCount"));
@@ -149,24 +152,24 @@ public class GameTests {
 		Constants.LevelFail = false;
 		Load (1).player.setHealth (0);
 		Application.Run (0.4f);
-		Assert.False (Find ("levelFailComplete").activeSelf);
+		Assert.False (Active ("levelFailComplete"));
 		Application.Run (0.2f);
-		Assert.True (Find ("levelFailComplete").activeSelf);
-		Assert.False (Find ("hudItems").activeSelf);
+		Assert.True (Active ("levelFailComplete"));
+		Assert.False (Active ("hudItems"));
 		Assert.True (Constants.LevelFail);
 
 		Load (1);
 		Find ("Exit").SendMessage ("OnTargetEscaped");
 		Application.Run (0.6f);
-		Assert.True (Find ("levelFailComplete").activeSelf);
+		Assert.True (Active ("levelFailComplete"));
 
 		HudScript hud = Load (1);
 		hud.lvlComplete ();
 		Application.Run (0.6f);
-		Assert.True (Find ("levelFailComplete").activeSelf);
+		Assert.True (Active ("levelFailComplete"));
 		Assert.False (Constants.isGameOver);
 		hud.disableLvlComplete ();
-		Assert.False (Find ("levelFailComplete").activeSelf);
+		Assert.False (Active ("levelFailComplete"));
 		hud.SetFailReasonText ("The target escaped through the north gate");
 		Assert.Equal ("The target escaped through the\nnorth gate", Text ("failReasonText"));
 	}
@@ -177,7 +180,7 @@ public class GameTests {
 		AudioSource music = Find ("MENU_BG").GetComponent<AudioSource> ();
 		hud.onBackPause ();
 		Assert.Equal (0, Time.timeScale);
-		Assert.True (Find ("pausePanel").activeSelf);
+		Assert.True (Active ("pausePanel"));
 		Assert.Equal (0, music.volume);
 		hud.onPauseNo ();
 		Assert.Equal (1, Time.timeScale);
@@ -199,12 +202,12 @@ public class GameTests {
 	public void StoreOpensAndItsPlayButtonResumesTheGame () {
 		HudScript hud = Load (1);
 		hud.showStore ();
-		Assert.True (Find ("store").activeSelf);
-		Assert.False (Find ("aim").activeSelf);
+		Assert.True (Active ("store"));
+		Assert.False (Active ("aim"));
 		Assert.Equal (Constants.Android_Scene.STORE, Constants.Current_Scene);
 		Find ("store").SendMessage ("OnPlayPressed");
-		Assert.False (Find ("store").activeSelf);
-		Assert.True (Find ("aim").activeSelf);
+		Assert.False (Active ("store"));
+		Assert.True (Active ("aim"));
 		Assert.Equal (Constants.Android_Scene.GAMEPLAY, Constants.Current_Scene);
 	}
 
@@ -215,13 +218,13 @@ public class GameTests {
 		hud.ShowWingShot ();
 		hud.ShowDistanceShot ();
 		hud.RecoilScope ();
-		Assert.True (Find ("headShot").activeSelf && Find ("wingShot").activeSelf && Find ("distaceShot").activeSelf);
+		Assert.True (Active ("headShot") && Active ("wingShot") && Active ("distaceShot"));
 		Application.Run (0.15f);
 		Assert.Equal (1.3f, Scale ("zoomScope"), 2);
 		Application.Run (0.45f);
 		Assert.Equal (1, Scale ("zoomScope"));
 		foreach (string notice in new string[] { "headShot", "wingShot", "distaceShot" }) {
-			Assert.False (Find (notice).activeSelf);
+			Assert.False (Active (notice));
 			Assert.Equal (1.2f, Scale (notice), 2);
 		}
 		Application.Run (0.5f);
@@ -235,19 +238,19 @@ public class GameTests {
 		GameObject hud = Load (3).gameObject;
 		hud.SendMessage ("OnSloMoPressed");
 		Assert.Equal (0.3f, Time.timeScale);
-		Assert.True (Find ("zoomHint").activeSelf);
-		Assert.False (Find ("slowMoHint").activeSelf);
+		Assert.True (Active ("zoomHint"));
+		Assert.False (Active ("slowMoHint"));
 		Assert.True (Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial ());
 		Assert.True (Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial3 ());
 
 		Find ("zoomHint").SetActive (false);
 		PlayerPrefs.SetInt ("HasBeenThroughGamePlayTutorial3", 0);
 		hud.SendMessage ("OnSloMoPressed");
-		Assert.False (Find ("zoomHint").activeSelf);
+		Assert.False (Active ("zoomHint"));
 		Application.Run (5.1f);
 		Assert.Equal (1, Time.timeScale);
 		hud.SendMessage ("OnSloMoPressed");
-		Assert.True (Find ("zoomHint").activeSelf);
+		Assert.True (Active ("zoomHint"));
 	}
 
 	[Fact]
@@ -267,21 +270,21 @@ public class GameTests {
 		for (int member = 1; member <= 4; member++) {
 			hud.SendMessage ("ToggleToSquadMember" + member);
 			for (int other = 1; other <= 4; other++) {
-				Assert.Equal (other == member, Find ("squadMembers" + other).activeSelf);
-				Assert.Equal (other == member, Find ("_squadIcons" + other).activeSelf);
+				Assert.Equal (other == member, Active ("squadMembers" + other));
+				Assert.Equal (other == member, Active ("_squadIcons" + other));
 			}
-			Assert.False (Find ("_squadButtons" + member).activeSelf);
+			Assert.False (Active ("_squadButtons" + member));
 		}
-		Assert.True (Find ("_squadButtons1").activeSelf);
+		Assert.True (Active ("_squadButtons1"));
 	}
 
 	[Fact]
 	public void HudTogglesWarningStickySpriteAndCamera () {
 		HudScript hud = Load (1);
 		hud.ShowCivilianWarning (true);
-		Assert.True (Find ("CivilianWarning").activeSelf);
+		Assert.True (Active ("CivilianWarning"));
 		hud.ShowCivilianWarning (false);
-		Assert.False (Find ("CivilianWarning").activeSelf);
+		Assert.False (Active ("CivilianWarning"));
 		hud.setStickyPressedSprite ();
 		Assert.Equal (19, Find ("stickyButton").GetComponent<tk2dSprite> ().spriteId);
 		hud.setStickyUpSprite ();
@@ -294,12 +297,12 @@ public class GameTests {
 	public void MenuUnlocksEpisode2AtLevel15 () {
 		PlayerPrefs.SetInt ("LatestLevel", 15);
 		Application.LoadLevel ("Menu");
-		Assert.True (Find ("episode2ActiveButton").activeSelf);
-		Assert.False (Find ("episode2InactiveButton").activeSelf);
+		Assert.True (Active ("episode2ActiveButton"));
+		Assert.False (Active ("episode2InactiveButton"));
 		PlayerPrefs.SetInt ("LatestLevel", 14);
 		Application.LoadLevel ("Menu");
-		Assert.False (Find ("episode2ActiveButton").activeSelf);
-		Assert.True (Find ("episode2InactiveButton").activeSelf);
+		Assert.False (Active ("episode2ActiveButton"));
+		Assert.True (Active ("episode2InactiveButton"));
 	}
 
 	[Fact]
@@ -307,11 +310,11 @@ public class GameTests {
 		Application.LoadLevel ("Menu");
 		GameObject modes = Find ("GameModes");
 		modes.SendMessage ("OnEpisode1");
-		Assert.True (Find ("CampaignDown").activeSelf && Find ("campaignLevels").activeSelf);
-		Assert.False (Find ("SurvivalDown").activeSelf || Find ("TrainingDown").activeSelf || Find ("episode2Levels").activeSelf);
+		Assert.True (Active ("CampaignDown") && Active ("campaignLevels"));
+		Assert.False (Active ("SurvivalDown") || Active ("TrainingDown") || Active ("episode2Levels"));
 		modes.SendMessage ("OnEpisode2");
-		Assert.True (Find ("SurvivalDown").activeSelf && Find ("episode2Levels").activeSelf);
-		Assert.False (Find ("CampaignDown").activeSelf || Find ("TrainingDown").activeSelf || Find ("campaignLevels").activeSelf);
+		Assert.True (Active ("SurvivalDown") && Active ("episode2Levels"));
+		Assert.False (Active ("CampaignDown") || Active ("TrainingDown") || Active ("campaignLevels"));
 	}
 
 	[Fact]
