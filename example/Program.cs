@@ -108,12 +108,13 @@ public class Program {
 		while ((line = Console.ReadLine ()) != null) {
 			string[] words = line.Trim ().Split (' ', 3);
 			float seconds;
+			GameObject target = GameObject.Find (words [0]);
 			if (words.Length == 1 && float.TryParse (words [0], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
 				Application.Run (seconds);
-			} else if (GameObject.Find (words [0]) == null) {
+			} else if (target == null) {
 				Console.WriteLine ("No object " + words [0]);
 			} else {
-				GameObject.Find (words [0]).SendMessage (words [1], words.Length > 2 ? words [2] : null);
+				target.SendMessage (words [1], words.Length > 2 ? words [2] : null);
 				Application.Run (0);
 			}
 			Print ();

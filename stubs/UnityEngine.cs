@@ -219,15 +219,19 @@ namespace UnityEngine {
 			return timer;
 		}
 
+		static Component[] Components () {
+			return objects.SelectMany (o => o.components).ToArray ();
+		}
+
 		public static void LoadLevel (string name) {
-			foreach (Component component in objects.SelectMany (o => o.components).ToArray ()) {
+			foreach (Component component in Components ()) {
 				component.Call ("OnDisable");
 			}
 			objects.Clear ();
 			timers.Clear ();
 			scenes [name] ();
 			foreach (string message in new string[] { "Awake", "OnEnable", "Start" }) {
-				foreach (Component component in objects.SelectMany (o => o.components).ToArray ()) {
+				foreach (Component component in Components ()) {
 					IEnumerator routine = component.Call (message) as IEnumerator;
 					if (routine != null) {
 						((MonoBehaviour)component).StartCoroutine (routine);
