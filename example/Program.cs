@@ -113,6 +113,8 @@ public class Program {
 				Application.Run (seconds);
 			} else if (target == null) {
 				Console.WriteLine ("No object " + words [0]);
+			} else if (words.Length == 1) {
+				Console.WriteLine ("No method for " + words [0]);
 			} else {
 				target.SendMessage (words [1], words.Length > 2 ? words [2] : null);
 				Application.Run (0);

@@ -83,7 +83,13 @@ namespace UnityEngine {
 				return null;
 			}
 			ParameterInfo[] parameters = method.GetParameters ();
-			object[] arguments = parameters.Length == 0 ? null : new object[] { Convert.ChangeType (value, parameters [0].ParameterType, CultureInfo.InvariantCulture) };
+			object[] arguments;
+			try {
+				arguments = parameters.Length == 0 ? null : new object[] { Convert.ChangeType (value, parameters [0].ParameterType, CultureInfo.InvariantCulture) };
+			} catch (Exception exception) {
+				Debug.Log ("Failed to call " + methodName + ": " + exception.Message);
+				return null;
+			}
 			return method.Invoke (this, BindingFlags.DoNotWrapExceptions, null, arguments, null);
 		}
 	}

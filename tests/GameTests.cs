@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -320,5 +321,16 @@ public class GameTests {
 	[Fact]
 	public void ResolveTextSizeFillsEachLineUpToItsLength () {
 		Assert.Equal ("aaa bbb\nccc", Constants.ResolveTextSize ("aaa bbb ccc", 7));
+	}
+
+	[Fact]
+	public void StartTellsOfAMistypedLineAndReadsOn () {
+		StringWriter output = new StringWriter ();
+		System.Console.SetOut (output);
+		System.Console.SetIn (new StringReader ("HUD\nplayer setHealth\nHUD OnAirStrikePressed\n"));
+		Program.Main (new string[0]);
+		Assert.Contains ("No method for HUD", output.ToString ());
+		Assert.Contains ("Failed to call setHealth", output.ToString ());
+		Assert.Contains ("airstrike: on", output.ToString ());
 	}
 }
